@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Collections;
+
+public class Door : MonoBehaviour {
+
+	public string nextLevel;
+	public GameObject advance;
+	public GameObject fadeOut;
+	
+	private GameObject exitSign;
+
+	public GameObject gameController;
+	
+	private bool canAdvanceToNextLevel;
+	
+	// Use this for initialization
+	void Start () {
+		canAdvanceToNextLevel = false;
+		gameController = GameObject.Find( "MainCamera" );
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// A vertical axis above 0.9 means holding up, not a light tap.
+		if( canAdvanceToNextLevel && Input.GetAxis("Vertical") > 0.9f ) 
+		{
+			gameController.SendMessage( "LevelCompleted", nextLevel);
+			exitSign.SetActive(false);
+			canAdvanceToNextLevel = false;
+		}
+	}
+	
+	void OnTriggerEnter2D( Collider2D collider )
+	{
+		// Any collider entering arms the door, but only the object named "Player" disarms it on
+		// exit.
+		canAdvanceToNextLevel = true;
+		
+		if( ! exitSign )
+		{
+			// The sign is created at the first entry only, parented 2 units above the door, and
+			// just reactivated afterwards.
+			exitSign = (GameObject) Instantiate( advance );
+			exitSign.transform.parent = gameObject.transform;
+			exitSign.transform.localPosition = (Vector2)(new Vector2( 0, 2 ));
+		}
+		else
+		{
+			if( ! exitSign.activeSelf )
+			{
+				exitSign.SetActive(true);
+			}
+		}
+	}
+	
+	void OnTriggerExit2D( Collider2D collider )
+	{
+		if( collider.gameObject.name == "Player" )
+		{
+			canAdvanceToNextLevel = false;
+		}
+		exitSign.SetActive(false);
+	}
+}
