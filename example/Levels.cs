@@ -188,7 +188,7 @@ public static partial class Scenes
 
     static void Eyeball(float x, float y)
     {
-        GameObject go = Art("Eyeball", null, x, y);
+        GameObject go = Art("EyeballItem", null, x, y);
         Box(go, 0.8f, 0.8f, true);
         go.AddComponent<CollectibleItemPickup>().pop = Engine.Prefab(Art("EyeballPop"));
     }

@@ -32,8 +32,9 @@ public class Door : MonoBehaviour {
 	
 	void OnTriggerEnter2D( Collider2D collider )
 	{
-		// Any collider entering arms the door, but only the object named "Player" disarms it on
-		// exit.
+		// Only the object named "Player" arms the door, and it disarms it on exit.
+		if( collider.gameObject.name != "Player" )
+			return;
 		canAdvanceToNextLevel = true;
 		
 		if( ! exitSign )
@@ -58,7 +59,7 @@ public class Door : MonoBehaviour {
 		if( collider.gameObject.name == "Player" )
 		{
 			canAdvanceToNextLevel = false;
+			exitSign.SetActive(false);
 		}
-		exitSign.SetActive(false);
 	}
 }

@@ -110,7 +110,9 @@ namespace UnityEngine
 
         public Component AddComponent(string className)
         {
-            return Add((Component)Activator.CreateInstance(Type.GetType("UnityEngine." + className)));
+            Type type = AppDomain.CurrentDomain.GetAssemblies()
+                .Select(a => a.GetType("UnityEngine." + className) ?? a.GetType(className)).First(t => t != null);
+            return Add((Component)Activator.CreateInstance(type));
         }
 
         public T GetComponent<T>()
