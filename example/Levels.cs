@@ -10,7 +10,7 @@ public static partial class Scenes
 {
     public const int Ground = 8, PlayerLayer = 9, Enemies = 10, Gibs = 1;
 
-    // The heads in unlock order, one a level from Level01.
+    // The heads in unlock order, two a level from Level01, on mounts at x 3 and -1.5.
     static readonly Type[] Heads = { typeof(ButtHead), typeof(FastHead), typeof(FloatHead), typeof(BucketHead), typeof(BiterHead), typeof(EyesHead), typeof(SpikeHead), typeof(HeadChamp), typeof(SkullHead) };
     public const int GeneratedLevel = 8;
 
@@ -150,7 +150,9 @@ public static partial class Scenes
         Art("eyeball-pupil", Art("bigEye", eyes, 0, 0));
         eyes.transform.GetChild(0).gameObject.AddComponent<FollowingEyeball>();
 
-        if (level >= 1) Head(Heads[level - 1], 3);
+        GameObject heads = Make("Heads");
+        if (level >= 1 && level <= 5) Head(heads, Heads[2 * level - 2], 3);
+        if (level >= 1 && level <= 4) Head(heads, Heads[2 * level - 1], -1.5f);
         if (level == 1) { Shooter<Spitter>("Spitter", -12, 30); Shooter<Gasser>("Gasser", -12, 34); }
         if (level == 2) { Mouth<Tonguey>("Tonguey", "tongue", -8, 30); Mouth<SnotDripper>("SnotDripper", "Drip", 0, 30); }
         if (level == 3) Flyer();
@@ -193,12 +195,12 @@ public static partial class Scenes
         go.AddComponent<CollectibleItemPickup>().pop = Engine.Prefab(Art("EyeballPop"));
     }
 
-    // A head on its mount, named as the player wears it (HeadButt, HeadSkull ...).
-    static void Head(Type power, float x)
+    // A head on its mount under Heads, named as the player wears it (HeadButt, HeadSkull ...).
+    static void Head(GameObject heads, Type power, float x)
     {
         string name = "Head" + power.Name.Replace("Head", "");
-        GameObject mount = Make(name + "Mount", null, x, 0);
-        GameObject head = Art(name, mount, 0, 0.5f);
+        GameObject mount = Make(name + "Mount", heads, x, 0.5f);
+        GameObject head = Art(name, mount, 0, 0);
         Box(head, 1, 1);
         HeadItemPickUp pickUp = head.AddComponent<HeadItemPickUp>();
         pickUp.headDisplayName = Engine.Prefab(Art("name-" + name));

@@ -22,7 +22,8 @@ public class LevelGenerator : MonoBehaviour {
 	{
 
 		Instantiate(startChunk, Vector3.zero, Quaternion.identity);
-        positionY = 0;
+        // The random chunks start one step above the start chunk.
+        positionY = chunkIncrement;
 		generatedLevel = new GameObject[chunksInLevel];
         bool chunkAlreadyGenerated = false;
 
@@ -43,7 +44,6 @@ public class LevelGenerator : MonoBehaviour {
             if (!chunkAlreadyGenerated)
             {
                 generatedLevel[i] = (GameObject)Instantiate(currentChunkToGenerate);
-                // The first random chunk sits at y 0, the same position as the start chunk.
                 generatedLevel[i].transform.position = new Vector3(0, positionY, 0);
                 positionY += chunkIncrement;
                 i++;

@@ -1,16 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// Makes ObjectList.Length-1 random destroy picks; an empty or one-item list makes none.
+/// Keeps exactly one of ObjectList, picked at random, and destroys the others.
 /// </summary>
 public class OneOfTheseObjects : MonoBehaviour {
 
 	public GameObject[] ObjectList; // SET THIS BEFORE RUNNING GAME
 	// Use this for initialization
 	void Start () {
-		for(int i = 0; i < (ObjectList.Length-1); i++)
+		int keep = Random.Range(0,ObjectList.Length);
+		for(int i = 0; i < ObjectList.Length; i++)
 		{
-			Destroy(ObjectList[Random.Range(0,ObjectList.Length)]);
+			if( i != keep )
+				Destroy(ObjectList[i]);
 		}
 	}
 	

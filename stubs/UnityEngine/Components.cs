@@ -55,7 +55,6 @@ namespace UnityEngine
     // Play makes isPlaying true for the clip's length (always, when looping).
     public class AudioSource : Behaviour
     {
-        private AudioClip current;
         private float startedAt;
         private bool playing;
 
@@ -64,13 +63,11 @@ namespace UnityEngine
         public int priority = 128;
         public bool loop;
         public bool playOnAwake = true;
-
-        // A new clip stops the one playing.
-        public AudioClip clip { get { return current; } set { current = value; playing = false; } }
+        public AudioClip clip;
 
         public bool isPlaying
         {
-            get { return playing && current != null && (loop || Time.realtimeSinceStartup < startedAt + current.length); }
+            get { return playing && clip != null && (loop || Time.realtimeSinceStartup < startedAt + clip.length); }
         }
 
         public void Play()
