@@ -418,5 +418,17 @@ public class GameController : MonoBehaviour {
         UserData.Instance().SetLevelTime(timePlayingThisLevel);
         UserData.Instance().SaveCurrentGameData();
         bestTimeObj.SendMessage("UpdateNumbers", bestTimeForThisLevel);
+
+        // Where Steam runs, the time goes to this level's leaderboard (Level00 is LEVEL_1) and the
+        // scores around the player are shown.
+        GameObject steamObject = GameObject.Find("SteamManager");
+        if (steamObject)
+        {
+            int levelIndex = int.Parse(Application.loadedLevelName.Substring(5));
+            steamObject.GetComponent<SteamManager>().SendLeaderBoardScore(levelIndex, timePlayingThisLevel);
+            steamObject.GetComponent<SteamManager>().GetLeaderBoardScores(levelIndex);
+            highScoresObject.SetActive(true);
+            highscoresShowing = true;
+        }
     }
 }

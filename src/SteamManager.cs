@@ -318,7 +318,7 @@ class SteamManager : MonoBehaviour
 
     private void UploadedLeaderboard(LeaderboardScoreUploaded_t result, bool bIOFailure)
     {
-        if ((result.m_bSuccess == 0) && !bIOFailure)
+        if ((result.m_bSuccess != 0) && !bIOFailure)
         {
             Debug.Log("UPLOAD_SUCCESS " + result.m_bSuccess);
         }
@@ -424,7 +424,7 @@ class SteamManager : MonoBehaviour
         {
             for (int i = 0; i < 10; i++)
             {
-                if (("Level_" + (i + 1).ToString()) == SteamUserStats.GetLeaderboardName(result.m_hSteamLeaderboard))
+                if (("LEVEL_" + (i + 1).ToString()) == SteamUserStats.GetLeaderboardName(result.m_hSteamLeaderboard))
                 {
                     Debug.Log(SteamUserStats.GetLeaderboardName(result.m_hSteamLeaderboard));
                     leaderboardHnds[i] = result.m_hSteamLeaderboard;
