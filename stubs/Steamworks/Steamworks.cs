@@ -51,7 +51,6 @@ namespace Steamworks
         public CSteamID m_steamIDUser;
         public int m_nGlobalRank;
         public int m_nScore;
-        public int m_cDetails;
     }
 
     public struct LeaderboardFindResult_t
@@ -63,16 +62,12 @@ namespace Steamworks
     public struct LeaderboardScoreUploaded_t
     {
         public byte m_bSuccess;
-        public SteamLeaderboard_t m_hSteamLeaderboard;
-        public int m_nScore;
         public byte m_bScoreChanged;
         public int m_nGlobalRankNew;
-        public int m_nGlobalRankPrevious;
     }
 
     public struct LeaderboardScoresDownloaded_t
     {
-        public SteamLeaderboard_t m_hSteamLeaderboard;
         public SteamLeaderboardEntries_t m_hSteamLeaderboardEntries;
         public int m_cEntryCount;
     }
@@ -85,21 +80,16 @@ namespace Steamworks
     public struct PersonaStateChange_t
     {
         public ulong m_ulSteamID;
-        public int m_nChangeFlags;
     }
 
     public enum ELeaderboardUploadScoreMethod
     {
-        k_ELeaderboardUploadScoreMethodNone = 0,
         k_ELeaderboardUploadScoreMethodKeepBest = 1,
-        k_ELeaderboardUploadScoreMethodForceUpdate = 2,
     }
 
     public enum ELeaderboardDataRequest
     {
-        k_ELeaderboardDataRequestGlobal = 0,
         k_ELeaderboardDataRequestGlobalAroundUser = 1,
-        k_ELeaderboardDataRequestFriends = 2,
     }
 
     public static class Packsize
@@ -245,42 +235,31 @@ namespace Steamworks
         public static SteamAPICall_t UploadLeaderboardScore(SteamLeaderboard_t hSteamLeaderboard, ELeaderboardUploadScoreMethod eLeaderboardUploadScoreMethod, int nScore, int[] pScoreDetails, int cScoreDetailsCount)
         {
             Client.Board board = Board(hSteamLeaderboard);
-            if (board == null) return Client.Result(new LeaderboardScoreUploaded_t { m_bSuccess = 0, m_hSteamLeaderboard = hSteamLeaderboard, m_nScore = nScore });
+            if (board == null) return Client.Result(new LeaderboardScoreUploaded_t { m_bSuccess = 0 });
             ulong id = Client.user.m_SteamID;
             int old;
-            bool had = board.scores.TryGetValue(id, out old);
-            int previousRank = had ? Client.Ranked(board).FindIndex(s => s.Key == id) + 1 : 0;
-            bool change = !had || eLeaderboardUploadScoreMethod == ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodForceUpdate || nScore < old;
+            bool change = !board.scores.TryGetValue(id, out old) || nScore < old;
             if (change) board.scores[id] = nScore;
             return Client.Result(new LeaderboardScoreUploaded_t
             {
                 m_bSuccess = 1,
-                m_hSteamLeaderboard = hSteamLeaderboard,
-                m_nScore = nScore,
                 m_bScoreChanged = (byte)(change ? 1 : 0),
                 m_nGlobalRankNew = Client.Ranked(board).FindIndex(s => s.Key == id) + 1,
-                m_nGlobalRankPrevious = previousRank,
             });
         }
 
-        // GlobalAroundUser gives the entries from the user's rank plus nRangeStart to plus nRangeEnd.
+        // GlobalAroundUser: the entries from the user's rank plus nRangeStart to plus nRangeEnd.
         public static SteamAPICall_t DownloadLeaderboardEntries(SteamLeaderboard_t hSteamLeaderboard, ELeaderboardDataRequest eLeaderboardDataRequest, int nRangeStart, int nRangeEnd)
         {
             Client.Board board = Board(hSteamLeaderboard);
             List<KeyValuePair<ulong, int>> ranked = board == null ? new List<KeyValuePair<ulong, int>>() : Client.Ranked(board);
             int userRank = ranked.FindIndex(s => s.Key == Client.user.m_SteamID) + 1;
-            int from = nRangeStart, to = nRangeEnd;
-            if (eLeaderboardDataRequest == ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser)
-            {
-                from = userRank + nRangeStart;
-                to = userRank + nRangeEnd;
-            }
+            int from = userRank + nRangeStart, to = userRank + nRangeEnd;
             LeaderboardEntry_t[] entries = ranked.Select((s, i) => new LeaderboardEntry_t { m_steamIDUser = new CSteamID(s.Key), m_nGlobalRank = i + 1, m_nScore = s.Value })
                 .Where(e => e.m_nGlobalRank >= from && e.m_nGlobalRank <= to).ToArray();
             Client.downloads.Add(entries);
             return Client.Result(new LeaderboardScoresDownloaded_t
             {
-                m_hSteamLeaderboard = hSteamLeaderboard,
                 m_hSteamLeaderboardEntries = new SteamLeaderboardEntries_t((ulong)Client.downloads.Count),
                 m_cEntryCount = entries.Length,
             });

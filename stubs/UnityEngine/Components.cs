@@ -28,7 +28,6 @@ namespace UnityEngine
     {
         private Material sharedMaterial = new Material();
 
-        public bool enabled = true;
         public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
         public Material[] materials { get { return new[] { sharedMaterial }; } }
 

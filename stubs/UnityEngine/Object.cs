@@ -27,8 +27,6 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return o != null; }
 
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
-
         public static Object Instantiate(Object original)
         {
             return Engine.Copy((GameObject)original, null);
@@ -187,15 +185,11 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public override string name { get { return owner.name; } set { owner.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public Rigidbody2D rigidbody2D { get { return owner.rigidbody2D; } }
-        public Renderer renderer { get { return owner.renderer; } }
         public Camera camera { get { return owner.camera; } }
-        public AudioSource audio { get { return owner.audio; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public bool CompareTag(string t) { return owner.CompareTag(t); }
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 

@@ -65,8 +65,6 @@ namespace UnityEngine.EventSystems
         private float lastVertical;
         private float lastHorizontal;
 
-        public GameObject currentSelectedGameObject { get { return selected == null ? null : selected.gameObject; } }
-
         void Start()
         {
             if (firstSelectedGameObject != null) selected = firstSelectedGameObject.GetComponent<Selectable>();
