@@ -27,6 +27,12 @@ public abstract class GameTest
         foreach (string line in lines) Commands.Run(line);
     }
 
+    // Walks right from the spawn point to the door and holds up.
+    protected static void FinishLevel(float extraWait = 0)
+    {
+        Type("wait " + extraWait, "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 0.3", "axis Vertical 1", "wait 0.06", "axis Vertical 0");
+    }
+
     protected static GameObject Find(string path) { return GameObject.Find(path); }
 
     protected static T Get<T>(string path) { return Find(path).GetComponent<T>(); }

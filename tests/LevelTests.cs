@@ -20,12 +20,6 @@ public class LevelTests : GameTest
         return digits;
     }
 
-    // Walks right from the spawn point to the door and holds up.
-    static void FinishLevel(float extraWait = 0)
-    {
-        Type("wait " + extraWait, "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 0.3", "axis Vertical 1", "wait 0.06", "axis Vertical 0");
-    }
-
     [Fact]
     public void LevelStartsWithSavedCountsRunningTimerMusicAndPlayerAtSpawn()
     {
@@ -102,6 +96,7 @@ public class LevelTests : GameTest
         Type("press Jump", "wait 0.1");
         Assert.NotNull(Find("Player"));
         Assert.Null(Find("GameOver"));
+        Assert.Equal("digit-0", Sprite("Eyeball/Count"));
         Type("axis Horizontal -1", "wait 1.2", "axis Horizontal 0", "wait 0.8");
         Assert.Equal(-1, PlayerPrefs.GetInt("LivesLeft", -5));
         Assert.NotNull(Find("FullGameOver"));

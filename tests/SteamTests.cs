@@ -7,7 +7,9 @@ public class SteamTests : GameTest
 {
     static void FinishLevel00(float extraWait)
     {
-        Type("load Level00", "wait " + extraWait, "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 0.3", "axis Vertical 1", "wait 0.06", "axis Vertical 0", "wait 0.02");
+        Type("load Level00");
+        FinishLevel(extraWait);
+        Type("wait 0.02");
     }
 
     [Fact]
