@@ -72,31 +72,26 @@ public static partial class Scenes
         count.AddComponent<ItemCountGUI>().numbers = Digits();
     }
 
-    static GameObject Panel(string name, GameObject parent)
-    {
-        return Art(name, parent, 0, 0);
-    }
-
     static void Level(int level)
     {
         Make("SteamManager").AddComponent<SteamManager>();
 
-        GameObject cam = Make("MainCamera", null, 0, 3);
+        GameObject cam = Make("MainCamera");
         cam.tag = "MainCamera";
         cam.transform.localPosition = new Vector3(0, 3, -10);
         cam.AddComponent<Camera>().orthographicSize = 9;
         CameraController follow = cam.AddComponent<CameraController>();
         Timer("Timer", cam, 0, 8);
-        GameObject complete = Panel("Complete", cam);
+        GameObject complete = Art("Complete", cam);
         Art("new-record", Timer("BestTime", complete, 0, -2), 0, 1.5f);
         Counter("Lives", cam, -14, 8);
         Counter("Eyeball", cam, -10, 8);
-        GameObject overlay = Panel("Overlay", cam);
-        GameObject pause = Panel("Pause", cam);
+        GameObject overlay = Art("Overlay", cam);
+        GameObject pause = Art("Pause", cam);
         GameObject[] pauseItems = Items(pause, "Resume", "Quit");
-        GameObject gameOver = Panel("GameOver", cam);
-        GameObject fullGameOver = Panel("FullGameOver", cam);
-        GameObject scores = Panel("Highscores", cam);
+        GameObject gameOver = Art("GameOver", cam);
+        GameObject fullGameOver = Art("FullGameOver", cam);
+        GameObject scores = Art("Highscores", cam);
         highscores table = scores.AddComponent<highscores>();
         table.ranks = Make("Ranks", scores, -6, 0).AddComponent<Text>();
         table.names = Make("Names", scores, 0, 0).AddComponent<Text>();
@@ -147,8 +142,9 @@ public static partial class Scenes
         ambient.sounds = new[] { Clip("ambient-drip", 3), Clip("ambient-groan", 4), Clip("ambient-wind", 5) };
         Art("Cloud", null, 0, 14).AddComponent<CloudMovement>();
         GameObject eyes = Make("Eyes", null, -10, 8);
-        Art("eyeball-pupil", Art("bigEye", eyes, 0, 0));
-        eyes.transform.GetChild(0).gameObject.AddComponent<FollowingEyeball>();
+        GameObject eye = Art("bigEye", eyes);
+        Art("eyeball-pupil", eye);
+        eye.AddComponent<FollowingEyeball>();
 
         GameObject heads = Make("Heads");
         if (level >= 1 && level <= 5) Head(heads, Heads[2 * level - 2], 3);

@@ -150,20 +150,12 @@ namespace UnityEngine
 
         public static GameObject Find(string path)
         {
-            if (path.StartsWith("/"))
+            // "/A/B" starts from a root; "A/B" from any object named A.
+            bool fromRoot = path.StartsWith("/");
+            string[] parts = path.TrimStart('/').Split(new[] { '/' }, 2);
+            foreach (GameObject g in Engine.Scene().Where(g => g.name == parts[0] && (!fromRoot || g.transform.parent == null)))
             {
-                string[] parts = path.Substring(1).Split(new[] { '/' }, 2);
-                foreach (GameObject root in Engine.Scene().Where(g => g.transform.parent == null && g.name == parts[0]))
-                {
-                    Transform t = parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
-                    if (t != null && t.gameObject.live) return t.gameObject;
-                }
-                return null;
-            }
-            string[] split = path.Split(new[] { '/' }, 2);
-            foreach (GameObject g in Engine.Scene().Where(g => g.name == split[0]))
-            {
-                Transform t = split.Length > 1 ? g.transform.Find(split[1]) : g.transform;
+                Transform t = parts.Length > 1 ? g.transform.Find(parts[1]) : g.transform;
                 if (t != null && t.gameObject.live) return t.gameObject;
             }
             return null;

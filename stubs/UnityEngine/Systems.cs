@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's static services: time, input, application, log, screen, GUI and
-// PlayerPrefs (kept in a file in the folder GAME_DATA_PATH names).
+// PlayerPrefs (written by Save to a file in the folder GAME_DATA_PATH names).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -201,11 +201,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
         public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 
-        private static void Set(string key, string value)
-        {
-            Values[key] = value;
-            Save();
-        }
+        private static void Set(string key, string value) { Values[key] = value; }
 
         public static void Save()
         {
