@@ -174,6 +174,7 @@ public static partial class Scenes
         player.gibs = new[] { Gib("gib-meat", 0.3f), Gib("gib-bone", 0.3f) };
         player.randomGibs = new[] { Gib("gib-eyeball", 0.3f) };
         player.fartGib = Gib("fart", 0.5f);
+        player.fartGib.AddComponent<FadeInAlphaObject>().duration = 0.5f;
         GameObject dieSound = Make("DieSound");
         dieSound.AddComponent<AudioSource>().clip = Clip("die", 1.5f);
         player.dieSoundObject = Engine.Prefab(dieSound);
@@ -188,7 +189,9 @@ public static partial class Scenes
     {
         GameObject go = Art("EyeballItem", null, x, y);
         Box(go, 0.8f, 0.8f, true);
-        go.AddComponent<CollectibleItemPickup>().pop = Engine.Prefab(Art("EyeballPop"));
+        GameObject pop = Art("EyeballPop");
+        pop.AddComponent<FadeOutAlphaObject>().duration = 0.5f;
+        go.AddComponent<CollectibleItemPickup>().pop = Engine.Prefab(pop);
     }
 
     // A head on its mount under Heads, named as the player wears it (HeadButt, HeadSkull ...).

@@ -78,6 +78,8 @@ public class LevelTests : GameTest
         Assert.Null(Find("EyeballItem"));
         Assert.NotNull(Find("EyeballPop(Clone)"));
         Assert.Equal(0, PlayerPrefs.GetInt("CollectedItems", 0));
+        Type("wait 0.5");
+        Assert.Null(Find("EyeballPop(Clone)"));
         Type("axis Horizontal 1", "wait 1", "axis Horizontal 0", "wait 0.3", "axis Vertical 1", "wait 0.06", "axis Vertical 0");
         Assert.Equal(2, PlayerPrefs.GetInt("CollectedItems", 0));
         Assert.Equal(2, PlayerPrefs.GetInt("BestCollectedItems", 0));
