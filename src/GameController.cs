@@ -425,8 +425,9 @@ public class GameController : MonoBehaviour {
         if (steamObject)
         {
             int levelIndex = int.Parse(Application.loadedLevelName.Substring(5));
-            steamObject.GetComponent<SteamManager>().SendLeaderBoardScore(levelIndex, timePlayingThisLevel);
-            steamObject.GetComponent<SteamManager>().GetLeaderBoardScores(levelIndex);
+            SteamManager steam = steamObject.GetComponent<SteamManager>();
+            steam.SendLeaderBoardScore(levelIndex, timePlayingThisLevel);
+            steam.GetLeaderBoardScores(levelIndex);
             highScoresObject.SetActive(true);
             highscoresShowing = true;
         }

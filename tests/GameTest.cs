@@ -9,6 +9,9 @@ using Xunit;
 // Each test starts the game afresh at AQ, with no saved data, and plays it with typed commands.
 public abstract class GameTest
 {
+    // The colour the menus give the highlighted item.
+    protected static readonly Color Highlight = new Color(0.522f, 0.145f, 0.145f);
+
     protected GameTest()
     {
         string data = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));

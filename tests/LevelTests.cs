@@ -120,7 +120,7 @@ public class LevelTests : GameTest
         Assert.Null(Find("Pause"));
         Assert.NotEqual(paused, Clock("Timer"));
         Type("press Pause", "wait 0.5", "press Down", "wait 0.1");
-        Assert.Equal(new Color(0.522f, 0.145f, 0.145f), Get<Renderer>("Pause/Quit").material.color);
+        Assert.Equal(Highlight, Get<Renderer>("Pause/Quit").material.color);
         Type("press Jump", "wait 0.6");
         Assert.Equal("MainMenu", Application.loadedLevelName);
     }

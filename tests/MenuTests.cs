@@ -4,8 +4,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static readonly Color Highlight = new Color(0.522f, 0.145f, 0.145f);
-
     static void Down(int times)
     {
         for (int i = 0; i < times; i++) Type("axis Vertical -1", "wait 0.1", "axis Vertical 0", "wait 0.3");

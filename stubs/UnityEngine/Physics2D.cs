@@ -15,15 +15,19 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            int key = System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
-            if (ignore) ignored.Add(key);
-            else ignored.Remove(key);
+            if (ignore) ignored.Add(LayerPair(layer1, layer2));
+            else ignored.Remove(LayerPair(layer1, layer2));
+        }
+
+        // One key for a pair of layers, whichever order they come in.
+        private static int LayerPair(int layer1, int layer2)
+        {
+            return System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
         }
 
         private static bool Ignored(Collider2D a, Collider2D b)
         {
-            int l1 = a.gameObject.layer, l2 = b.gameObject.layer;
-            return ignored.Contains(System.Math.Min(l1, l2) * 32 + System.Math.Max(l1, l2));
+            return ignored.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer));
         }
 
         // The first active collider on a mask layer touching the box between the two corners.
