@@ -17,6 +17,7 @@ public class GameController : MonoBehaviour {
 	private bool fullGameOver;
 	private bool levelCompleted;
 	private bool paused;
+	private bool fadingout;
     private string nextLevel;
 
     private float currentButtonTime;
@@ -202,7 +203,7 @@ public class GameController : MonoBehaviour {
         {
             Application.LoadLevel(Application.loadedLevelName);
         }
-        else if (Input.anyKeyDown && fullGameOver)
+        else if (Input.anyKeyDown && fullGameOver && !fadingout)
         {
             // A value just under 1 keeps the game running but stops the level timer during the
             // fade.
@@ -241,9 +242,8 @@ public class GameController : MonoBehaviour {
     void CompleteLevelUpdate()
     {
        
-        // Any key starts the fade. A new coroutine can begin on each key press until the scene
-        // loads.
-        if (Input.anyKeyDown && levelCompleted)
+        // Any key starts the fade, once.
+        if (Input.anyKeyDown && levelCompleted && !fadingout)
         {
             StartCoroutine("levelCompletedScreen");
         }
@@ -307,7 +307,7 @@ public class GameController : MonoBehaviour {
 
             }
         }
-        if (Input.GetButtonDown("Jump"))
+        if (Input.GetButtonDown("Jump") && !fadingout)
         {
             // 0 resumes play, 1 fades out to the main menu, and any other item does nothing.
             switch (menuItemIndex)
@@ -363,6 +363,7 @@ public class GameController : MonoBehaviour {
     /// </summary>
     IEnumerator FadeOut()
     {
+        fadingout = true;
         Instantiate(fadeOut);
         Time.timeScale = .999f;
         yield return new WaitForSeconds(0.5f);
@@ -381,6 +382,7 @@ public class GameController : MonoBehaviour {
 
     IEnumerator levelCompletedScreen()
     {
+        fadingout = true;
         Instantiate(fadeOut);
         Time.timeScale = .999f;
         yield return new WaitForSeconds(0.5f);

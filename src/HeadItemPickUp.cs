@@ -17,8 +17,9 @@ public class HeadItemPickUp : MonoBehaviour {
     private GameObject headName;
 	// Use this for initialization
 	void Start () {
-        // The original parent is remembered so the head can return to it on removal.
-        mount = transform.parent;
+        // The original parent is remembered so the head can return to it on removal, unless a
+        // mount was assigned.
+        if (mount == null) mount = transform.parent;
 		headOnSource = AddAudio( headOnClip, false, false,1f );
 		headOffSource = AddAudio( headOffClip, false, false,1f );
 		headOffSource.volume = UserData.Instance().sfxVolume;
@@ -91,12 +92,12 @@ public class HeadItemPickUp : MonoBehaviour {
 				headOnSource.Play();
             }
         }
-        else if (collision.gameObject.CompareTag("Enemy"))
+        else if (collision.gameObject.CompareTag("Enemy") && transform.parent.name == "HeadSocket")
         {
 
 
-            // Enemy contact is passed to the socket's parent, which is the player while the head
-            // is worn.
+            // Enemy contact is passed to the socket's parent, the player, only while the head is
+            // worn.
             transform.parent.parent.SendMessage("HitSomething", collision.gameObject);
 
                 
@@ -106,7 +107,7 @@ public class HeadItemPickUp : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (collider.gameObject.CompareTag("Enemy"))
+        if (collider.gameObject.CompareTag("Enemy") && transform.parent.name == "HeadSocket")
         {
             transform.parent.parent.SendMessage("HitSomething", collider.gameObject);
 

@@ -17,12 +17,12 @@ public class ItemCountGUI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Shows two digits. Counts above 99 index past the sprite array. Negative counts are shown as
-    /// 0.
+    /// Shows two digits. Counts above 99 are shown as 99. Negative counts are shown as 0.
     /// </summary>
     private void UpdateSprites()
     {
 		if (collectedItems < 0) collectedItems = 0;
+		if (collectedItems > 99) collectedItems = 99;
         numberSprite.sprite = numbers[collectedItems%10];
 		// For example, 37 gives tens 3 and units 7.
 		int tens = Mathf.FloorToInt(collectedItems/10);

@@ -19,6 +19,7 @@ public class MainMenu : MonoBehaviour {
     private float scaleRatio;
 
     private Color menuSelectedColour;
+    private bool fadingout = false;
 	// Use this for initialization
 	void Start () {
         menuSelectedColour = new Color(0.522f, 0.145f, 0.145f);
@@ -113,7 +114,7 @@ public class MainMenu : MonoBehaviour {
                 currentButtonTime = 0f;
             }
         }
-        if (Input.GetButtonDown("Jump"))
+        if (Input.GetButtonDown("Jump") && !fadingout)
         {
 			selectPressSource.Play();
             StartCoroutine("FadeOut");
@@ -123,6 +124,7 @@ public class MainMenu : MonoBehaviour {
 
     IEnumerator FadeOut()
     {
+        fadingout = true;
         Instantiate(fadeOut);
         // Every choice waits for the fade before loading. Quit waits 1 s, and any unlisted index
         // also quits.

@@ -21,6 +21,7 @@ public class MenuSystem : MonoBehaviour {
     private float scaleRatio;
 
     private Color menuSelectedColour;
+    private bool fadingout = false;
 	// Use this for initialization
 	void Start () {
         UserData.Instance().LoadCurrentGameData();
@@ -90,7 +91,7 @@ public class MenuSystem : MonoBehaviour {
                 currentButtonTime = 0f;
             }
         }
-        if (Input.GetButtonDown("Jump"))
+        if (Input.GetButtonDown("Jump") && !fadingout)
         {
 			selectPressSource.Play();
             StartCoroutine("FadeOut");
@@ -100,6 +101,7 @@ public class MenuSystem : MonoBehaviour {
 
     IEnumerator FadeOut()
     {
+        fadingout = true;
         Instantiate(fadeOut);
         switch (MenuAction[menuItemIndex])
         {

@@ -7,6 +7,7 @@ public class OptionsMenu : MonoBehaviour {
 		public GameObject fadeOut;
 		public Slider musicVolSlider;
 		public Slider sfxVolSlider;
+		private bool fadingout = false;
 
 		/// <summary>
 		/// The fade-in copy is removed after 0.5 s, the same time FadeOut waits before loading.
@@ -25,6 +26,7 @@ public class OptionsMenu : MonoBehaviour {
 		}
 
 		IEnumerator FadeOut () {
+				fadingout = true;
 				Instantiate(fadeOut);
 				// Settings are saved before the wait so the scene load cannot skip the save.
 				UserData.Instance().SaveCurrentGameData();
@@ -49,7 +51,8 @@ public class OptionsMenu : MonoBehaviour {
 		}
 
 		public void BackToMainMenu () {
-				StartCoroutine("FadeOut");
+				if( ! fadingout )
+						StartCoroutine("FadeOut");
 		}
 
 }

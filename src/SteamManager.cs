@@ -349,6 +349,8 @@ class SteamManager : MonoBehaviour
                 CSteamID newUserId = new CSteamID(ulong.Parse(leaderboardEntries[index].m_steamIDUser.ToString()));
                 if (SteamFriends.RequestUserInformation(newUserId, true))
                 {
+                    // The name is still being fetched, so this row shows none rather than the last row's.
+                    persona = "";
                 }
                 else
                 {
@@ -390,8 +392,8 @@ class SteamManager : MonoBehaviour
                 }
                 if (minutes < 10) { infoStrings[2] += "0" + minutes; }
                 else { infoStrings[2] += minutes; }
-                if (secs < 10) { infoStrings[2] += ":0" + secs + ":" + milli; }
-                else { infoStrings[2] += ":" + secs + ":" + milli; }
+                if (secs < 10) { infoStrings[2] += ":0" + secs + ":" + milli.ToString("000"); }
+                else { infoStrings[2] += ":" + secs + ":" + milli.ToString("000"); }
 
                 if (newUserId == SteamUser.GetSteamID())
                 {

@@ -24,6 +24,7 @@ public class UnlocksMenu : MonoBehaviour {
     private float scaleRatio;
 
     private Color menuSelectedColour;
+    private bool fadingout = false;
 
     // Use this for initialization
     void Start () {
@@ -155,7 +156,7 @@ public class UnlocksMenu : MonoBehaviour {
         HeadListParent.transform.position = temp;
 
         // Selects the mark menu item
-        if(Input.GetButtonDown("Jump")) {
+        if(Input.GetButtonDown("Jump") && !fadingout) {
             switch(menuItemIndex) {
                 // Jump does nothing on item 0; only item 1 leaves the menu.
                 case 0: 
@@ -173,6 +174,7 @@ public class UnlocksMenu : MonoBehaviour {
 
     IEnumerator FadeOut()
     {
+        fadingout = true;
         Instantiate(fadeOut);
         yield return new WaitForSeconds(0.5f);
         Application.LoadLevel("MainMenu");

@@ -95,6 +95,25 @@ public class EnemyTests : GameTest
         Assert.Null(Find("Spikes"));
         Assert.Null(Find("HeadButt"));
         Assert.Equal(1, Player().hitPoints);
+
+        // An enemy touching a head on its mount reaches no one; a head with its own mount goes back to it.
+        Level("Level01", 7);
+        GameObject bullet = new GameObject("Bullet");
+        bullet.tag = "Enemy";
+        bullet.transform.position = Find("HeadButt").transform.position;
+        bullet.AddComponent<Rigidbody2D>().gravityScale = 0;
+        bullet.AddComponent<BoxCollider2D>();
+        bullet.AddComponent<BoxCollider2D>().isTrigger = true;
+        Type("wait 0.1");
+        Assert.False(Logged("HitSomething"));
+        Level("Level00", 50);
+        GameObject mount = new GameObject("Mount");
+        GameObject fast = new GameObject("HeadFast");
+        fast.AddComponent<FastHead>();
+        fast.AddComponent<HeadItemPickUp>().mount = mount.transform;
+        Type("wait 0.1", "press RemoveHead", "wait 0.1");
+        Assert.NotNull(Find("Mount/HeadFast"));
+        Assert.Equal(12f, Player().originalMaxSpeed);
     }
 
     [Fact]

@@ -16,13 +16,14 @@ public class SteamTests : GameTest
     public void FinishingALevelUploadsTheTimeAndShowsTheScoresAroundThePlayer()
     {
         PlayerPrefs.SetInt("LivesLeft", 6);
-        FinishLevel00(0.1f);
+        FinishLevel00(0.2f);
         Assert.True(Logged("UPLOAD_SUCCESS"));
         Assert.NotNull(Find("Highscores"));
         Assert.Contains(">1<", Get<Text>("Highscores/Ranks").text);
         Assert.Contains(Environment.UserName, Get<Text>("Highscores/Names").text);
         string times = Get<Text>("Highscores/Times").text;
         Assert.StartsWith("<color=#640e0e>00:0", times);
+        Assert.Matches(":[0-9]{3}</color>", times.Replace(" ", ""));
 
         FinishLevel00(1);
         Assert.True(Logged("Change:0 - new Rank:1"));
