@@ -101,34 +101,34 @@ public class GameController : MonoBehaviour {
             }
         }
 
-        AudioSource recc = null;
+        AudioSource musicSource = null;
         if (cloneMusicObject)
         {
-            recc = cloneMusicObject.GetComponent<AudioSource>();
+            musicSource = cloneMusicObject.GetComponent<AudioSource>();
                     }
 
-        if (Application.loadedLevelName == "Level05" && recc)
+        if (Application.loadedLevelName == "Level05" && musicSource)
         {
-            if (recc.clip.name != "POL-the-survival-long"){
-                    recc.clip = SurvivalSoundtrack;
+            if (musicSource.clip.name != "POL-the-survival-long"){
+                    musicSource.clip = SurvivalSoundtrack;
 
                 }
         }
         else if (Application.loadedLevelName == "Level00")
         {
 
-            if (recc && recc.clip.name != "POL-sadistic-game-long")
+            if (musicSource && musicSource.clip.name != "POL-sadistic-game-long")
             {
 
-                recc.clip = SadisticSoundtrack;
+                musicSource.clip = SadisticSoundtrack;
 
             }
         }
-        // recc is only set when a music object exists. The menu guard further up only covers the
+        // musicSource is only set when a music object exists. The menu guard further up only covers the
         // Level05 branch.
-        if (!recc.isPlaying)
+        if (!musicSource.isPlaying)
         {
-            recc.Play();
+            musicSource.Play();
         }
         Screen.showCursor = false;
 

@@ -53,12 +53,12 @@ public class MainMenu : MonoBehaviour {
             }
         }
         
-        AudioSource recc = null;
+        AudioSource musicSource = null;
         if (cloneMusicObject && startMusicNow)
         {
-            recc = cloneMusicObject.GetComponent<AudioSource>();
-            recc.clip = menuSoundtrack;
-            recc.Play();
+            musicSource = cloneMusicObject.GetComponent<AudioSource>();
+            musicSource.clip = menuSoundtrack;
+            musicSource.Play();
             
         }
         
