@@ -3,7 +3,7 @@ using System.Collections;
 
 public class CollectibleItemPickup : MonoBehaviour {
 
-	private Vector3 goalScale;
+	private Vector3 goalPosition;
 	private float scaleRatio;
 	private float originalY;
 	
@@ -21,10 +21,10 @@ public class CollectibleItemPickup : MonoBehaviour {
 		// Mathf.Pow(0.8, sin) runs from 0.8 (sin = 1) to 1.25 (sin = -1), so the item bobs between
 		// originalY + 0.8 and originalY + 1.25 and never rests at originalY. Real time keeps it
 		// bobbing even when timeScale is 0.
-		float tempTime = Mathf.Pow( scaleRatio, Mathf.Sin( Time.realtimeSinceStartup * 5) );
+		float bobHeight = Mathf.Pow( scaleRatio, Mathf.Sin( Time.realtimeSinceStartup * 5) );
 		
-		goalScale = new Vector3( transform.position.x, originalY + tempTime,  transform.position.z );
-		transform.position = goalScale;
+		goalPosition = new Vector3( transform.position.x, originalY + bobHeight,  transform.position.z );
+		transform.position = goalPosition;
 	}
 	
 	void OnTriggerEnter2D( Collider2D collision )

@@ -45,9 +45,9 @@ public class EnemyFlyer : MonoBehaviour {
 		// The sine value is added to the current position every physics step instead of setting an
 		// absolute offset, so each step moves at most 1/7 ≈ 0.14 units and the bob is built up
 		// step by step.
-		float tempTime = Mathf.Sin(sineWaveTime * 7) / 7;
+		float bobStep = Mathf.Sin(sineWaveTime * 7) / 7;
 		
-		goalPosition = new Vector2( transform.position.x, transform.position.y + tempTime );
+		goalPosition = new Vector2( transform.position.x, transform.position.y + bobStep );
 		transform.position = goalPosition;
 		
 		sineWaveTime += Time.deltaTime;

@@ -23,10 +23,10 @@ public class Gasser : MonoBehaviour {
 	
 	void ShootBullet()
 	{
-		GameObject bullet1 = (GameObject) Instantiate(bullet, muzzle.position, Quaternion.identity);
-		bullet1.rigidbody2D.velocity = bulletSpeed;
+		GameObject firedBullet = (GameObject) Instantiate(bullet, muzzle.position, Quaternion.identity);
+		firedBullet.rigidbody2D.velocity = bulletSpeed;
 		// Each bullet lives for five intervals, so with the default of 2 it lasts 10 s.
-		Destroy(bullet1, bulletInterval * 5);
+		Destroy(firedBullet, bulletInterval * 5);
 		Invoke("ShootBullet", bulletInterval);
 		anim.SetTrigger("ShootTrigger");
 	}

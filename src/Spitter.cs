@@ -26,11 +26,11 @@ public class Spitter : MonoBehaviour {
 
 	private void ShootBullet () {
 			anim.SetTrigger("ShootTrigger");
-			GameObject temp = Instantiate(bullet, muzzle.position, Quaternion.identity) as GameObject;
-			temp.rigidbody2D.velocity = bulletSpeed;
-			temp.rigidbody2D.angularVelocity = Random.Range(-500f, 500f);
+			GameObject firedBullet = Instantiate(bullet, muzzle.position, Quaternion.identity) as GameObject;
+			firedBullet.rigidbody2D.velocity = bulletSpeed;
+			firedBullet.rigidbody2D.angularVelocity = Random.Range(-500f, 500f);
 			// Bullets live five intervals, so an interval of 2 gives 10 s.
-			Destroy(temp, bulletInterval * 5f);
+			Destroy(firedBullet, bulletInterval * 5f);
 			// Rescheduled by method name; renaming ShootBullet stops the firing.
 			Invoke("ShootBullet",  bulletInterval);
 	}
