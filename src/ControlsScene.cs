@@ -11,8 +11,7 @@ public class ControlsScene : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject tempObj = (GameObject) Instantiate(FadeIn);
-		Destroy(tempObj, 0.5f);
+		Destroy(Instantiate(FadeIn), 0.5f);
 	}
 	
 	// Update is called once per frame

@@ -43,7 +43,7 @@ public class Door : MonoBehaviour {
 			// just reactivated afterwards.
 			exitSign = (GameObject) Instantiate( advance );
 			exitSign.transform.parent = gameObject.transform;
-			exitSign.transform.localPosition = (Vector2)(new Vector2( 0, 2 ));
+			exitSign.transform.localPosition = new Vector2( 0, 2 );
 		}
 		else
 		{

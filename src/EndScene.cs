@@ -11,8 +11,7 @@ public class EndScene : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject tempObj = (GameObject) Instantiate(FadeIn);
-		Destroy(tempObj, 0.5f);
+		Destroy(Instantiate(FadeIn), 0.5f);
 		
 		// The music object survives scene loads, and an instantiated copy is named with "(Clone)",
 		// so both names are tried before destroying it.

@@ -34,7 +34,7 @@ public class FollowingEyeball : MonoBehaviour {
 				playerDirection = new Vector2(playerDirection.x * -1, playerDirection.y );
 
 
-			eyeballPupil.transform.localPosition = (Vector3)( playerDirection );
+			eyeballPupil.transform.localPosition = playerDirection;
 		}
 		else
 		{

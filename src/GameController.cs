@@ -85,8 +85,7 @@ public class GameController : MonoBehaviour {
         menuSelectedColour = new Color(0.522f,0.145f,0.145f);
 
         //FADING SYSTEM
-        GameObject fadeobj = (GameObject) Instantiate(fadeIn);
-        Destroy(fadeobj, 1f);
+        Destroy(Instantiate(fadeIn), 1f);
 
         // The music object may carry over from an earlier scene, either under its own name or as a
         // clone. A new one is only made when neither is found, so music does not stack.

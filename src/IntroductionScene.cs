@@ -9,8 +9,7 @@ public class IntroductionScene : MonoBehaviour {
     private bool fadingout;
 	// Use this for initialization
 	void Start () {
-        GameObject fadeobj = (GameObject)Instantiate(FadeIn);
-        Destroy(fadeobj, 0.5f);
+        Destroy(Instantiate(FadeIn), 0.5f);
 	}
 	
 	// Update is called once per frame

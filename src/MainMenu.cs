@@ -29,8 +29,7 @@ public class MainMenu : MonoBehaviour {
         Time.timeScale = 1;
 
 
-        GameObject fadeobj = (GameObject) Instantiate(fadeIn);
-        Destroy(fadeobj , 0.5f);
+        Destroy(Instantiate(fadeIn), 0.5f);
 
 		float vol = UserData.Instance().sfxVolume;
 		selectPressSource = AddAudio(selectPressClip, vol, false, false);

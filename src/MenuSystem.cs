@@ -33,8 +33,7 @@ public class MenuSystem : MonoBehaviour {
         Time.timeScale = 1;
 
 
-        GameObject fadeobj = (GameObject) Instantiate(fadeIn);
-        Destroy(fadeobj , 0.5f);
+        Destroy(Instantiate(fadeIn), 0.5f);
 
 		selectPressSource = AddAudio(selectPressClip);
 		selectPressSource.volume = UserData.Instance().sfxVolume;

@@ -13,8 +13,7 @@ public class OptionsMenu : MonoBehaviour {
 		/// The fade-in copy is removed after 0.5 s, the same time FadeOut waits before loading.
 		/// </summary>
 		void Start () {
-				GameObject tempObject = Instantiate(fadeIn) as GameObject;
-				Destroy(tempObject, 0.5f);
+				Destroy(Instantiate(fadeIn), 0.5f);
 			
 				// The sliders run at ten times the stored volume, so a stored 0.7 shows as 7.
 				musicVolSlider.value = UserData.Instance().musicVolume * 10;

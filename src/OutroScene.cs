@@ -11,8 +11,7 @@ public class OutroScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject tempObject = Instantiate(FadeIn) as GameObject;
-		Destroy(tempObject, 0.5f);
+		Destroy(Instantiate(FadeIn), 0.5f);
 	}
 	
 	// Update is called once per frame

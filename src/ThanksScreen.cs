@@ -9,8 +9,7 @@ public class ThanksScreen : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        var go = (GameObject)Instantiate(FadeIn);
-        Destroy(go, 0.5f);
+        Destroy(Instantiate(FadeIn), 0.5f);
 	}
 
     // Update is called once per frame

@@ -37,8 +37,7 @@ public class UnlocksMenu : MonoBehaviour {
         // The timers below use Time.deltaTime, which stays zero while timeScale is 0.
         Time.timeScale = 1;
 
-        var go = (GameObject)Instantiate(fadeIn);
-        Destroy(go, 0.5f);
+        Destroy(Instantiate(fadeIn), 0.5f);
 
         selectPressSource = AddAudio(selectPressClip, false, false, 1.0f);
         scaleRatio = 0.9f;
@@ -152,8 +151,7 @@ public class UnlocksMenu : MonoBehaviour {
             currentButtonTime = 0;
         }
 
-        Vector3 temp = Vector3.Lerp(HeadListParent.transform.position, new Vector3(newPositionX, HeadListParent.transform.position.y, HeadListParent.transform.position.z), Time.deltaTime * 6);
-        HeadListParent.transform.position = temp;
+        HeadListParent.transform.position = Vector3.Lerp(HeadListParent.transform.position, new Vector3(newPositionX, HeadListParent.transform.position.y, HeadListParent.transform.position.z), Time.deltaTime * 6);
 
         // Selects the mark menu item
         if(Input.GetButtonDown("Jump") && !fadingout) {
