@@ -392,8 +392,9 @@ class SteamManager : MonoBehaviour
                 }
                 if (minutes < 10) { infoStrings[2] += "0" + minutes; }
                 else { infoStrings[2] += minutes; }
-                if (secs < 10) { infoStrings[2] += ":0" + secs + ":" + milli.ToString("000"); }
-                else { infoStrings[2] += ":" + secs + ":" + milli.ToString("000"); }
+                if (secs < 10) { infoStrings[2] += ":0" + secs; }
+                else { infoStrings[2] += ":" + secs; }
+                infoStrings[2] += ":" + milli.ToString("000");
 
                 if (newUserId == SteamUser.GetSteamID())
                 {
